@@ -57,7 +57,7 @@ public class Button : MonoBehaviour {
 		{
 			Instantiate(Soon);
 				Debug.Log("Show");
-				((GooglePlayGames.PlayGamesPlatform) Social.Active).ShowLeaderboardUI ("LEADERBOARD_ID");
+				((GooglePlayGames.PlayGamesPlatform) Social.Active).ShowLeaderboardUI ("YOUR_LEADERBOARD_ID");
 		}
 		if (transform.name == "Play")
 		{

@@ -215,6 +215,7 @@ public class GameTests {
 		StartGame();
 		Run("touch Pereriz partRight", "tap CutButton", "touch Pereriz Hand", "wait 0.1", "tap Rate");
 		Assert.Equal("Rating coming SOON", Text("Soon", "Text"));
+		Assert.Contains("leaderboard YOUR_LEADERBOARD_ID: 1", output.ToString());
 		Run("wait 1.1");
 		Assert.Null(GameObject.Find("Soon"));
 		CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
