@@ -227,8 +227,9 @@ public class GameTests {
 	public void PauseStopsAndRestartsTime () {
 		StartGame();
 		Run("tap Pause");
-		float x = GameObject.Find("Hand").transform.position.x;
+		float x = GameObject.Find("Hand").transform.position.x, timer = Get<Pereriz>("Pereriz").Timer;
 		Run("wait 1");
+		Assert.Equal(timer, Get<Pereriz>("Pereriz").Timer);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal("play", Get<GUITexture>("Pause").texture.name);
 		Assert.Equal(x, GameObject.Find("Hand").transform.position.x);
