@@ -37,7 +37,10 @@ public static class Host {
 		KeyCode key;
 		if (w[0] == "key" && Enum.TryParse(w[1], out key)) {
 			Input.keys.Add(key);
+			GameObject first = GameObject.scene[0];
 			MonoBehaviour.Frame();
+			// A reloaded scene plays its first frame before the next command, as at the start.
+			if (!GameObject.scene.Contains(first)) MonoBehaviour.Frame();
 			return;
 		}
 		if (w[0] != "tap" && w[0] != "touch" && w[0] != "show" && !mouse.ContainsKey(w[0])) {

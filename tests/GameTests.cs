@@ -106,6 +106,7 @@ public class GameTests {
 		Assert.Equal(-5f, Get<HandDvizh>("Hand").speed);
 		Run("wait 1.1");
 		Assert.DoesNotContain(current, GameObject.scene);
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	[Fact]
@@ -270,5 +271,6 @@ public class GameTests {
 		StartGame();
 		Run("touch Pereriz partRight", "tap CutButton");
 		Assert.Equal("2", Text("ScoreArea", "Score"));
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 }

@@ -9,7 +9,11 @@ namespace UnityEngine {
 		public static void Destroy (Object obj) {
 			Component c = obj as Component;
 			if (c != null) c.gameObject.components.Remove(c);
-			else ((GameObject)obj).Remove();
+			else {
+				Transform t = ((GameObject)obj).transform;
+				if (t.parent != null) t.parent.children.Remove(t);
+				t.gameObject.Remove();
+			}
 		}
 
 		public static Object Instantiate (Object original) {
@@ -77,8 +81,7 @@ namespace UnityEngine {
 
 		internal void Remove () {
 			scene.Remove(this);
-			if (transform.parent != null) transform.parent.children.Remove(transform);
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.Remove();
+			foreach (Transform child in transform.children) child.gameObject.Remove();
 		}
 
 		internal GameObject Copy (Transform parent) {
