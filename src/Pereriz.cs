@@ -118,6 +118,9 @@ public float UnTimer = 10;
 			Hand.GetComponent<HandDvizh>().speed = 0;
 			Zhertva = "none";
 			
+			// Found before the game-over panel appears, as its children are named Score too.
+			ScoreText1 = GameObject.Find("Score").guiText;
+			ScoreText2 = GameObject.Find("ScoreShadow").guiText;
 			GameOver = (GameObject)Instantiate(lose);
 			
 			// The run's score lives in PlayerPrefs "Score". It must be read here, before it is
@@ -144,8 +147,8 @@ public float UnTimer = 10;
 			GameOver.transform.FindChild("BScoreShadow").guiText.text = "Best score: " + PlayerPrefs.GetInt("BestScore");
 			
 			PlayerPrefs.SetInt("Score",0);
-			GameObject.Find("Score").guiText.text = "" + PlayerPrefs.GetInt("Score");
-			GameObject.Find("ScoreShadow").guiText.text = "" + PlayerPrefs.GetInt("Score");
+			ScoreText1.text = "" + PlayerPrefs.GetInt("Score");
+			ScoreText2.text = "" + PlayerPrefs.GetInt("Score");
 			
 		}
 
@@ -163,8 +166,6 @@ public float UnTimer = 10;
 		Zhertva = other.transform.tag;
 	}
 public void Cut(){
-		Social.ShowLeaderboardUI();
-		Social.ShowAchievementsUI();
 		// Ignored after game over and while timeScale is 0.
 		if(!isGameOver && Time.timeScale > 0)
 		if ( UnTimer>delta/1.5 )
@@ -185,6 +186,8 @@ public void Cut(){
 					Hand.GetComponent<HandDvizh>().speed = 0;
 					Zhertva = "none";
 					
+					ScoreText1 = GameObject.Find("Score").guiText;
+					ScoreText2 = GameObject.Find("ScoreShadow").guiText;
 					GameOver = (GameObject)Instantiate(lose);
 					
 					GameObject.FindGameObjectWithTag("Pause").GetComponent<GUITexture>().enabled = false;
@@ -206,8 +209,8 @@ public void Cut(){
 					isGameOver = true;
 					
 					PlayerPrefs.SetInt("Score",0);
-					GameObject.Find("Score").guiText.text = "" + PlayerPrefs.GetInt("Score");
-					GameObject.Find("ScoreShadow").guiText.text = "" + PlayerPrefs.GetInt("Score");
+					ScoreText1.text = "" + PlayerPrefs.GetInt("Score");
+					ScoreText2.text = "" + PlayerPrefs.GetInt("Score");
 
 				}
 			}

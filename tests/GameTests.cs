@@ -92,6 +92,7 @@ public class GameTests {
 		Pereriz pereriz = Get<Pereriz>("Pereriz");
 		GameObject current = pereriz.CurrentPoleno, next = pereriz.NextPoleno;
 		Run("touch Pereriz partRight", "tap CutButton");
+		Assert.DoesNotContain("achievements", output.ToString());
 		Assert.Equal("1", Text("ScoreArea", "Score"));
 		Assert.Equal("1", Text("ScoreArea", "ScoreShadow"));
 		Assert.Equal("otbros", current.tag);
