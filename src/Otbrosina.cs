@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Otbrosina : MonoBehaviour {
 	public float Timer;
-	byte oposity = 255;
+	byte opacity = 255;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,7 +14,7 @@ public class Otbrosina : MonoBehaviour {
 		// Destroyed about one second after it appears.
 		if (Timer > 1f)Destroy (this.gameObject);
 		// Alpha steps 255, 245 … 25, 15, then stops, so the byte never wraps.
-		if(oposity > 20) oposity -= 10;
-		transform.FindChild ("sprite").GetComponent <SpriteRenderer>().color = new Color32 (255,255,255,oposity);
+		if(opacity > 20) opacity -= 10;
+		transform.FindChild ("sprite").GetComponent <SpriteRenderer>().color = new Color32 (255,255,255,opacity);
 	}
 }

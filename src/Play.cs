@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class Play : MonoBehaviour {
 	public float Timer;
-	private bool iss = false;
+	private bool spawned = false;
 	private bool pressed = false;
 	public GameObject ScoreArea;
 	public GameObject Pause;
 	private bool inButton;
 	public GameObject hint;
-	byte oposity = 255;
+	byte opacity = 255;
 	// Update is called once per frame
 	void Update () {
 		// Music is unmuted only in the 1.7–2 s window after release, so later frames never touch
@@ -16,11 +16,11 @@ public class Play : MonoBehaviour {
 		if ( pressed && Timer > 1.7f && Timer < 2f) {
 			GameObject.Find("Camera").audio.mute = false;  	}
 		
-		// iss makes the score area and pause button spawn exactly once, 2 s after release.
-		if (pressed && Timer > 2f && iss == false) {
+		// spawned makes the score area and pause button appear exactly once, 2 s after release.
+		if (pressed && Timer > 2f && spawned == false) {
 			Instantiate(ScoreArea);
 			Instantiate(Pause);
-			iss = true;
+			spawned = true;
 		}
 		// Every frame from 4 to 5 s after release, the current Level speed is copied to the hand
 		// and both logs.
@@ -33,9 +33,9 @@ public class Play : MonoBehaviour {
 		Timer += Time.deltaTime;
 		// Alpha drops 5 per frame from 255, reaching 0 after 51 frames; the > 2 check stops the
 		// byte from wrapping.
-		if (pressed && oposity > 2) {
-			oposity-= 5;
-			transform.GetComponent<SpriteRenderer> ().color = new Color32 (255, 255, 255, oposity);
+		if (pressed && opacity > 2) {
+			opacity-= 5;
+			transform.GetComponent<SpriteRenderer> ().color = new Color32 (255, 255, 255, opacity);
 			
 		}
 }

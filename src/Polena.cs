@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Polena : MonoBehaviour {
 
-	private float timeeer;
+	private float timer;
 	public float speed;
 
 
@@ -11,7 +11,7 @@ public class Polena : MonoBehaviour {
 	
 
 	void Update () {
-		timeeer += Time.deltaTime;
+		timer += Time.deltaTime;
 
 		if(Time.timeScale > 0){
 			// Moves per frame, not per second; skipped while paused.

@@ -6,7 +6,7 @@ public class RateButton : MonoBehaviour {
 	bool dis;
 	string urlString = "market://details?id=com.Lantavo.CutTheTimber";
 	public Sprite RusRate;
-	float tim = 0f;
+	float timer = 0f;
 	// Use this for initialization
 	void Start () {
 		// The cut button stays disabled while this dialog is shown, and every choice re-enables
@@ -20,9 +20,9 @@ public class RateButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		tim += Time.deltaTime;
+		timer += Time.deltaTime;
 		// Clicks on this option are ignored for the first 2 seconds.
-		if (tim>2f)transform.GetComponent<BoxCollider2D> ().enabled = true;
+		if (timer>2f)transform.GetComponent<BoxCollider2D> ().enabled = true;
 	}
 	void OnMouseUp(){
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Red : MonoBehaviour {
 
-	private byte oposity = 25;
+	private byte opacity = 25;
 	
 
 	private bool top;
@@ -12,18 +12,18 @@ public class Red : MonoBehaviour {
 
 	void Update () {
 		// Alpha climbs by 20 to 245, falls to 5, then the object is destroyed.
-		if(oposity < 25)
+		if(opacity < 25)
 			Destroy(this.gameObject);
-		if(oposity > 240)
+		if(opacity > 240)
 			top = true;
 		if(!top){
-			oposity += 20;
+			opacity += 20;
 		}
 		else{
-			oposity -= 20;
+			opacity -= 20;
 		}
 		
-		transform.GetComponent<SpriteRenderer>().color = new Color32(255,255,255,oposity);
+		transform.GetComponent<SpriteRenderer>().color = new Color32(255,255,255,opacity);
 
 	}
 }

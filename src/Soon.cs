@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Soon : MonoBehaviour {
 
-	private byte oposity = 200;
+	private byte opacity = 200;
 
 	void Start () {
 		// Only Russian systems replace the text. Other languages keep the prefab's.
@@ -12,13 +12,13 @@ public class Soon : MonoBehaviour {
 	}
 
 	void Update () {
-		if(oposity < 15)
+		if(opacity < 15)
 			Destroy(this.gameObject);
 
 		// Fades 200, 197, … 14, then destroyed the next frame.
-		oposity -= 3;
+		opacity -= 3;
 
-		transform.GetComponent<SpriteRenderer>().color = new Color32(0,0,0,oposity);
+		transform.GetComponent<SpriteRenderer>().color = new Color32(0,0,0,opacity);
 
 	}
 }
