@@ -49,7 +49,7 @@ public class Button : MonoBehaviour {
 			hand.GetComponent<HandDvizh> ().speed = 5;
 			Time.timeScale = 1;
 
-			Destroy(GameObject.FindGameObjectWithTag ("pereriz").GetComponent<Pereriz>().GameOver.gameObject);
+			Destroy(GameObject.FindGameObjectWithTag ("pereriz").GetComponent<Pereriz>().GameOver);
 			hand.GetComponent<SpriteRenderer>().sprite = newHand ;
 			GameObject.FindGameObjectWithTag ("pereriz").GetComponent<Pereriz> ().isGameOver = false;
 		}

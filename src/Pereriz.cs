@@ -58,12 +58,10 @@ using UnityEngine.SocialPlatforms;
 		// Read once at start, so later speed changes don't move the cooldown. Cooldown is
 		// delta/1.5: Level speed 3 gives delta 0.3 and 0.2 s between cuts.
 		delta = GameObject.FindGameObjectWithTag("Level").GetComponent<Level>().speed/10;
-		Hand = GameObject.FindGameObjectWithTag("Hand").gameObject;
+		Hand = GameObject.FindGameObjectWithTag("Hand");
 
 
 	}
-
-	float xPos;
 
 
 public float Timer;
@@ -101,9 +99,9 @@ public float UnTimer = 10;
 			Hand.audio.Play();
 			// The fields are replaced by the spawned copies, so a second hit would clone these
 			// instances.
-			plc1 = Instantiate(plc1, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity) as GameObject;
-			plc2 = Instantiate(plc2, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity) as GameObject;
-			plc3 = Instantiate(plc3, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity) as GameObject;
+			plc1 = Instantiate(plc1, transform.position, Quaternion.identity) as GameObject;
+			plc2 = Instantiate(plc2, transform.position, Quaternion.identity) as GameObject;
+			plc3 = Instantiate(plc3, transform.position, Quaternion.identity) as GameObject;
 			
 			plc1.rigidbody2D.AddForceAtPosition(new Vector2(100,300), new Vector2(40,300));
 			plc2.rigidbody2D.AddForceAtPosition(new Vector2(+80,200), new Vector2(40,100));
@@ -229,8 +227,6 @@ public void Cut(){
 				Hand.GetComponent<SpriteRenderer>().sprite = handFree;
 				Hand.GetComponent<HandDvizh>().speed = -1 * GameObject.FindGameObjectWithTag("Level").GetComponent<Level>().speed;
 				
-				xPos = CurrentPoleno.transform.position.x;
-
 				// The cut log becomes the thrown piece: physics, new tag and Otbrosina take over.
 				otbros = CurrentPoleno;
 				
@@ -255,9 +251,9 @@ public void Cut(){
 				CurrentPoleno.transform.position = new Vector3(CurrentPoleno.transform.position.x,CurrentPoleno.transform.position.y,1);
 				
 				
-				CurrentPoleno.transform.FindChild("partWrong").transform.GetComponent<PolygonCollider2D>().enabled = true;
+				CurrentPoleno.transform.FindChild("partWrong").GetComponent<PolygonCollider2D>().enabled = true;
 				
-				CurrentPoleno.transform.FindChild("partRight").transform.GetComponent<PolygonCollider2D>().enabled = true; 
+				CurrentPoleno.transform.FindChild("partRight").GetComponent<PolygonCollider2D>().enabled = true; 
 
 				CurrentPoleno.transform.position = new Vector3(-3.331714f, -1.6f , 1);
 				//create new kuchu

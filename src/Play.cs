@@ -57,7 +57,7 @@ public class Play : MonoBehaviour {
 	void OnMouseUp(){
 		// Acts only if the pointer is still over the button on release.
 		if (inButton) {
-			Destroy(hint.gameObject);
+			Destroy(hint);
 			pressed = true;
 			// Resetting Timer makes the windows in Update count from this release.
 			Timer = 0f;

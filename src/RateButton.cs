@@ -3,7 +3,6 @@ using UnityEngine;
 public class RateButton : MonoBehaviour {
 	public string index;
 	public GameObject GameOver;
-	bool dis;
 	string urlString = "market://details?id=com.Lantavo.CutTheTimber";
 	public Sprite RusRate;
 	float timer = 0f;
@@ -13,7 +12,7 @@ public class RateButton : MonoBehaviour {
 		// it.
 		GameObject.Find ("CutButton").transform.GetComponent<BoxCollider2D> ().enabled = false;
 		if(Application.systemLanguage.ToString() == "Russian"){
-			transform.parent.transform.GetComponent<SpriteRenderer>().sprite = RusRate;
+			transform.parent.GetComponent<SpriteRenderer>().sprite = RusRate;
 		}
 	
 	}

@@ -41,7 +41,6 @@ namespace UnityEngine {
 			transform = AddComponent<Transform>();
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
